@@ -1,0 +1,9 @@
+using UnityEngine;
+
+
+public class enemy_controller : MonoBehaviour {
+
+	public bool over;
+	public float speed;
+	public float alap_speed;
+}
