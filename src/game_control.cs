@@ -321,7 +321,8 @@ public class game_control : MonoBehaviour {
 
 			// Runs only once, because jatek_vege is set inside. It stops the puck, both players
 			// and the bumpers, and switches to the goal camera. With t_max at 59.5, neither text
-			// branch below matches, so the "1:00" text stays.
+			// branch below matches, so the "1:00" text stays. finnished is set too, so from the next
+			// frame the clock holds.
 			if ((t > t_max) && (jatek_vege == false)) {
 
 				if (t_max == 89.5) {
@@ -331,6 +332,7 @@ public class game_control : MonoBehaviour {
 					textTimer.text = "0:30";
 				}
 				jatek_vege = true;
+				finnished = true;
 				labda.GetComponent<korong_kontroller> ().vege = true;
 				puk_1.GetComponent<move_puk> ().finish = true;
 				puk_2.GetComponent<enemy_controller> ().over = true;
