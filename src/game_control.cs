@@ -112,11 +112,13 @@ public class game_control : MonoBehaviour {
 			labda.GetComponent<korong_kontroller>().olvas = true;
 		}
 
-		// Only entries 0 and 1 follow the live volume. Entries 2 and 3 keep the values they had on
-		// the field when save_volume writes them.
+		// All four entries follow the live volumes of the sources that the load above sets, so
+		// save_volume writes what is playing.
 		if (hang_setup == true) {
 			volume [0] = szurkolas.volume;
 			volume [1] = source.volume;
+			volume [2] = labda.GetComponent<korong_kontroller>().labda_hang.volume;
+			volume [3] = labda.GetComponent<korong_kontroller>().hungaria.volume;
 		}
 
 		// While the pause menu is active, timeScale 0 makes deltaTime zero and stops Time.time.
