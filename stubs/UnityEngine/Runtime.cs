@@ -121,6 +121,7 @@ namespace UnityEngine {
 					continue;
 				}
 				foreach (MonoBehaviour behaviour in obj.components.OfType<MonoBehaviour>()) {
+					// Start only for scripts not started yet, Update and LateUpdate only for started ones.
 					if ((method == "Start") == behaviour.started) {
 						continue;
 					}
