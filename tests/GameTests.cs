@@ -224,6 +224,7 @@ public class GameTests {
 	[Fact]
 	public void sound_settings_are_saved_for_the_next_match() {
 		game_control game = play(1);
+		game.puse_gomb();
 		game.volumeControl(0.2f);
 		game.volumeControl2(0.3f);
 		Assert.Equal(new[] { 0.2f, 0.3f }, new[] { game.szurkolas.volume, game.source.volume });
