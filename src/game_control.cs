@@ -34,8 +34,8 @@ public class game_control : MonoBehaviour {
 	public Animator gol_iras_2;
 	private bool start;
 	public bool touch;
-	private float num;
-	private float num_2;
+	private float hazai_countdown;
+	private float ellen_countdown;
 	private bool ellen;
 	private bool hazai;
 	public bool kamera_view;
@@ -85,8 +85,8 @@ public class game_control : MonoBehaviour {
 
 		// Average frames per second since startup. The goal countdowns below are set in frames and
 		// reduced by framerate * deltaTime each frame, so they last about that many seconds. At 60
-		// fps, num = 3 * 60 = 180 and each frame takes off about 60 * 0.0167 = 1, so the message
-		// stays up for about 3 seconds.
+		// fps, hazai_countdown = 3 * 60 = 180 and each frame takes off about 60 * 0.0167 = 1, so the
+		// message stays up for about 3 seconds.
 		framerate = Time.frameCount / Time.time;
 
 		// A "setup" value of 0 means volumes were never saved, so the sources keep their scene
@@ -138,16 +138,16 @@ public class game_control : MonoBehaviour {
 			Nehezseg ();
 			read = true;
 		}
-		if (num > 0) {
-			num = num - (framerate * Time.deltaTime);
+		if (hazai_countdown > 0) {
+			hazai_countdown = hazai_countdown - (framerate * Time.deltaTime);
 		}
-		if (num_2 > 0) {
-			num_2 = num_2 - (framerate * Time.deltaTime);
+		if (ellen_countdown > 0) {
+			ellen_countdown = ellen_countdown - (framerate * Time.deltaTime);
 		}
 		// The home goal ends after the countdown: the message is hidden and the puck is placed at
 		// the visitor start. This is skipped once the match is over, so the puck stays where it
 		// stopped.
-		if (num <= 0 && felirat_goal.activeSelf == true && hazai == true) {
+		if (hazai_countdown <= 0 && felirat_goal.activeSelf == true && hazai == true) {
 			gol_iras.SetBool ("indulo", false);
 			felirat_goal.SetActive (false);
 			if (jatek_vege == false) {
@@ -158,10 +158,10 @@ public class game_control : MonoBehaviour {
 				}
 			}
 			hazai = false;
-			num = 0;
+			hazai_countdown = 0;
 		}
 		// After an opponent goal the puck goes back to the home start.
-		if ((num_2 <= 0) && (felirat_goal.activeSelf == true) && (ellen == true)) {
+		if ((ellen_countdown <= 0) && (felirat_goal.activeSelf == true) && (ellen == true)) {
 			gol_iras.SetBool ("indulo", false);
 			felirat_goal.SetActive (false);
 			if (jatek_vege == false) {
@@ -169,12 +169,12 @@ public class game_control : MonoBehaviour {
 				labda.GetComponent<korong_kontroller> ().kezdes_1 = false; 
 			}
 			ellen = false;
-			num_2 = 0;
+			ellen_countdown = 0;
 		}
 		// In scene 14 the opponent goal shows on its own object (p2_gol). This block also clears
 		// the goal flag on multi_goal, which the block above does not.
 		if (scene_palya == 14 && p2_gol != null) {
-			if (((num_2 <= 0) && (ellen == true))) {
+			if (((ellen_countdown <= 0) && (ellen == true))) {
 				if (p2_gol.activeSelf == true && gol_iras_2!=null) {
 					gol_iras_2.SetBool ("indulo_2", false);
 					p2_gol.SetActive (false);
@@ -187,7 +187,7 @@ public class game_control : MonoBehaviour {
 					}
 				}
 				ellen = false;
-				num_2 = 0;
+				ellen_countdown = 0;
 			}
 		}
 		// Counts frames, not seconds. The crowd animation in LateUpdate starts once 30 frames have
@@ -213,9 +213,9 @@ public class game_control : MonoBehaviour {
 			// Scene 14 waits about 2 seconds before the puck is reset, and other scenes wait about
 			// 3.
 			if (scene_palya == 14) {
-				num = 2 * framerate;
+				hazai_countdown = 2 * framerate;
 			} else if (scene_palya != 14) {
-				num = 3 * framerate;
+				hazai_countdown = 3 * framerate;
 			}
 			goal_magyar = false;
 			hazai = true;
@@ -242,7 +242,7 @@ public class game_control : MonoBehaviour {
 				p2_gol.SetActive (true);
 				gol_iras_2.SetBool ("indulo_2", true);
 			}
-			num_2 = 2 * framerate;
+			ellen_countdown = 2 * framerate;
 			if (scene_palya != 14) {
 				Hang_hivas ();
 			}
